@@ -30,11 +30,13 @@ public class GameIntroHandler : MonoBehaviour {
     }
 
     void ReachedPosition(){
+        Reached?.Invoke(true);
         StartCoroutine (StartSpawning ());
     }
 
     IEnumerator StartSpawning(){
         yield return new WaitForSeconds (restBeforeSpawn);
             spawner.StartCharacter();
+            Spawned?.Invoke(true);
     }
 }
