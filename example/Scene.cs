@@ -2,13 +2,14 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The engine's part: builds each job's scene objects, sets their serialized fields, calls Start.
+// The engine's part: builds each job's scene objects, sets their serialized fields, calls OnEnable and Start.
 public static class Scene {
 	static T Create<T>(params object[] fields) where T : Component, new() {
 		var component = new GameObject().AddComponent<T>();
 		for (int i = 0; i < fields.Length; i += 2) {
 			Engine.Set(component, (string)fields[i], fields[i + 1]);
 		}
+		component.gameObject.SendMessage("OnEnable");
 		component.gameObject.SendMessage("Start");
 		return component;
 	}

@@ -8,10 +8,13 @@ public class UIDimondsLeftInLevel : MonoBehaviour {
     [SerializeField]
     private UiDimond[] dimonds;
 
-    private void Start() {
-        GamePlay.Initialized += GamePlay_Initialized;
+    private void OnEnable() {
         Collectables.CollectablesManager.DiamondCollected += DiamondCollected;
         DiamondsManager.DiamondRemoved += RemoveDiamond;
+    }
+
+    private void Start() {
+        GamePlay.Initialized += GamePlay_Initialized;
         // Shows three empty slots until the level reports its real counts.
         SetDimondsState(3, 0);
     }
