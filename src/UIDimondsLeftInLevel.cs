@@ -28,7 +28,7 @@ public class UIDimondsLeftInLevel : MonoBehaviour {
     }
 
     private void RemoveDiamond(int id) {
-        var _slot = GetHighestFellSlot();
+        var _slot = GetHighestFilledSlot();
         if (_slot != null) {
             _slot.Remove();
         }
@@ -89,7 +89,7 @@ public class UIDimondsLeftInLevel : MonoBehaviour {
     /// Scans from the end, so the last filled slot empties first, mirroring GetEmptySlot filling
     /// from the front.
     /// </summary>
-    private UiDimond GetHighestFellSlot() {
+    private UiDimond GetHighestFilledSlot() {
         for (int i = dimonds.Length - 1; i >= 0; i--) {
             var _dimond = dimonds[i];
             if (!_dimond.IsEmpty()) {
