@@ -99,7 +99,7 @@ public class UIDimondsLeftInLevel : MonoBehaviour {
         return null;
     }
 
-    private void HideDImonds() {
+    private void HideDimonds() {
         foreach (var _dimond in dimonds) {
             _dimond.SetIsTaken(false);
         }
@@ -111,7 +111,7 @@ public class UIDimondsLeftInLevel : MonoBehaviour {
     /// the slot array length, or indexing throws.
     /// </summary>
     private void SetDimondsState(int dimondsInLevel, int count) {
-        HideDImonds();
+        HideDimonds();
         int takenCount = 0;
         for (int i = 0; i < dimondsInLevel; i++) {
             if (takenCount < count) {
